@@ -304,7 +304,6 @@ namespace CashFlowManager
             this.saveButton.Size = new System.Drawing.Size(57, 48);
             this.saveButton.Text = "现金授权";
             this.saveButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.saveButton.Click += new System.EventHandler(this.SaveButtonClick);
             // 
             // toolStripSeparatorMain
             // 
@@ -447,7 +446,6 @@ namespace CashFlowManager
             this.logoutMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F5;
             this.logoutMenuItem.Size = new System.Drawing.Size(129, 22);
             this.logoutMenuItem.Text = "用户权限";
-            this.logoutMenuItem.Click += new System.EventHandler(this.LogoutMenuItemClick);
             // 
             // toolStripSeparator4
             // 
@@ -493,14 +491,12 @@ namespace CashFlowManager
             this.helpMenu.Name = "backAuthorityToolStripMenuItem";
             this.helpMenu.Size = new System.Drawing.Size(154, 22);
             this.helpMenu.Text = "授权回收";
-            this.helpMenu.Click += new System.EventHandler(this.HelpMenuClick);
             // 
             // backAuthBillToolStripMenuItem
             // 
             this.aboutMenuItem.Name = "backAuthBillToolStripMenuItem";
             this.aboutMenuItem.Size = new System.Drawing.Size(154, 22);
             this.aboutMenuItem.Text = "授权票据回收";
-            this.aboutMenuItem.Click += new System.EventHandler(this.AboutMenuItemClick);
             // 
             // toolStripSeparator3
             // 
@@ -512,7 +508,6 @@ namespace CashFlowManager
             this.optionsMenuItem.Name = "BillChangeToolStripMenuItem";
             this.optionsMenuItem.Size = new System.Drawing.Size(154, 22);
             this.optionsMenuItem.Text = "票据更正";
-            this.optionsMenuItem.Click += new System.EventHandler(this.OptionsMenuItemClick);
             // 
             // toolStripSeparator4
             // 
@@ -531,7 +526,6 @@ namespace CashFlowManager
             this.resetLayoutMenuItem.Name = "CashLogoffToolStripMenuItem";
             this.resetLayoutMenuItem.Size = new System.Drawing.Size(154, 22);
             this.resetLayoutMenuItem.Text = "现金注销";
-            this.resetLayoutMenuItem.Click += new System.EventHandler(this.ResetLayoutMenuItemClick);
             // 
             // CashInToolStripMenuItem
             // 
@@ -553,7 +547,6 @@ namespace CashFlowManager
             this.loadLayoutMenuItem.Name = "loadLayoutMenuItem";
             this.loadLayoutMenuItem.Size = new System.Drawing.Size(160, 22);
             this.loadLayoutMenuItem.Text = "Load layout";
-            this.loadLayoutMenuItem.Click += new System.EventHandler(this.LoadLayoutMenuItemClick);
             // 
             // newCashOutToolStripMenuItem_View
             // 
@@ -574,21 +567,18 @@ namespace CashFlowManager
             this.ledgerMenuItem.Name = "invokeBackAuthorityToolStripMenuItem";
             this.ledgerMenuItem.Size = new System.Drawing.Size(160, 22);
             this.ledgerMenuItem.Text = "撤回授权";
-            this.ledgerMenuItem.Click += new System.EventHandler(this.LedgerMenuItemClick);
             // 
             // logoffCashToolStripMenuItem_View
             // 
             this.budgetMenuItem.Name = "logoffCashToolStripMenuItem_View";
             this.budgetMenuItem.Size = new System.Drawing.Size(160, 22);
             this.budgetMenuItem.Text = "现金收入注销";
-            this.budgetMenuItem.Click += new System.EventHandler(this.BudgetMenuItemClick);
             // 
             // CashGrantToolStripMenuItem
             // 
             this.categoriesMenuItem.Name = "CashGrantToolStripMenuItem";
             this.categoriesMenuItem.Size = new System.Drawing.Size(160, 22);
             this.categoriesMenuItem.Text = "授权";
-            this.categoriesMenuItem.Click += new System.EventHandler(this.CategoriesMenuItemClick);
             // 
             // BillPrintToolStripMenuItem
             // 
@@ -602,7 +592,6 @@ namespace CashFlowManager
             this.summaryMenuItem.Name = "BillVoidToolStripMenuItem";
             this.summaryMenuItem.Size = new System.Drawing.Size(160, 22);
             this.summaryMenuItem.Text = "票据作废";
-            this.summaryMenuItem.Click += new System.EventHandler(this.SummaryMenuItemClick);
             // 
             // CashOutToolStripMenuItem
             // 
@@ -657,14 +646,12 @@ namespace CashFlowManager
             this.undoMenuItem.Name = "attachDbToolStripMenuItem";
             this.undoMenuItem.Size = new System.Drawing.Size(142, 22);
             this.undoMenuItem.Text = "附加数据库";
-            this.undoMenuItem.Click += new System.EventHandler(this.UndoMenuItemClick);
             // 
             // upgradeDbToolStripMenuItem
             // 
             this.redoMenuItem.Name = "upgradeDbToolStripMenuItem";
             this.redoMenuItem.Size = new System.Drawing.Size(142, 22);
             this.redoMenuItem.Text = "数据库升级";
-            this.redoMenuItem.Click += new System.EventHandler(this.RedoMenuItemClick);
             // 
             // toolStripSeparator1
             // 
@@ -676,7 +663,6 @@ namespace CashFlowManager
             this.detachMenuItem.Name = "detachDbToolStripMenuItem";
             this.detachMenuItem.Size = new System.Drawing.Size(142, 22);
             this.detachMenuItem.Text = "清除附加数据库";
-            this.detachMenuItem.Click += new System.EventHandler(this.DetachMenuItemClick);
             // 
             // cashToolStripMenuItem
             // 
@@ -692,14 +678,12 @@ namespace CashFlowManager
             this.closeTabMenuItem.Name = "telInterceptToolStripMenuItem";
             this.closeTabMenuItem.Size = new System.Drawing.Size(124, 22);
             this.closeTabMenuItem.Text = "电话侦听拦截";
-            this.closeTabMenuItem.Click += new System.EventHandler(this.CloseTabMenuItemClick);
             // 
             // logToolStripMenuItem
             // 
             this.closeAllTabsMenuItem.Name = "logToolStripMenuItem";
             this.closeAllTabsMenuItem.Size = new System.Drawing.Size(124, 22);
             this.closeAllTabsMenuItem.Text = "日志";
-            this.closeAllTabsMenuItem.Click += new System.EventHandler(this.CloseAllTabsMenuItemClick);
             // 
             // CashOutCheckToolStripMenuItem_View
             // 
@@ -726,7 +710,6 @@ namespace CashFlowManager
             this.findMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
             this.findMenuItem.Size = new System.Drawing.Size(166, 22);
             this.findMenuItem.Text = "载入数据库";
-            this.findMenuItem.Click += new System.EventHandler(this.FindMenuItemClick);
             // 
             // loadOutCashToolStripMenuItem_View
             // 
@@ -747,7 +730,6 @@ namespace CashFlowManager
             this.cancelMenuItem.Name = "cashOutLogoffToolStripMenuItem_View";
             this.cancelMenuItem.Size = new System.Drawing.Size(166, 22);
             this.cancelMenuItem.Text = "现金支出注销";
-            this.cancelMenuItem.Click += new System.EventHandler(this.CancelMenuItemClick);
             // 
             // toolStripSeparator2
             // 
@@ -759,7 +741,6 @@ namespace CashFlowManager
             this.windowMenu.Name = "invokeBackCashOutToolStripMenuItem";
             this.windowMenu.Size = new System.Drawing.Size(166, 22);
             this.windowMenu.Text = "撤回授权";
-            this.windowMenu.Click += new System.EventHandler(this.WindowMenuClick);
             // 
             // newButton
             // 
@@ -791,7 +772,7 @@ namespace CashFlowManager
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.MainLoad);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainFormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_Closing);
             this.trayContextMenu.ResumeLayout(false);
             this.statusStrip.ResumeLayout(false);
             this.statusStrip.PerformLayout();

@@ -72,13 +72,13 @@ namespace CashFlowManager
             // brings it to the front.
             formHistory.Activate();
 
-            ProgressMonitor.Instance.Attach(progressLabel);
+            RotateStatus.Instance.Init(progressLabel);
             refreshTimer.Start();
 
             string userInfo = string.Format(Strings.Get(51098), RegServer.USER_NAME, RegServer.USER_ID, Application.ProductVersion.Replace('.', '_'));
             NewVersionChecker.SetClientInfo(40000, userInfo);
             NewVersionChecker versionChecker = new NewVersionChecker(this, null);
-            versionChecker.Start();
+            versionChecker.Init();
 
             ImePatchChecker imeChecker = new ImePatchChecker();
             imeChecker.Check();
@@ -126,7 +126,7 @@ namespace CashFlowManager
             {
             // The children are copied into an array first, so closing them does not change the
             // collection being looped over.
-            Form[] frmChilds = this.MdiChildren;
+            Form[] frmChilds = ChildForms();
             for (int i = 0; i < frmChilds.Length; i++)
                 {
                 Form frm = frmChilds[i];
@@ -139,7 +139,7 @@ namespace CashFlowManager
         #region 切换
         private bool IsFormOpen(string sName)
             {
-            Form[] frmChilds = this.MdiChildren;
+            Form[] frmChilds = ChildForms();
             for (int i = 0; i < frmChilds.Length; i++)
                 {
                 DockContent frm;
@@ -172,7 +172,7 @@ namespace CashFlowManager
                 trayIcon.ShowBalloonTip(100, Launcher2.AppTitleFormat, strMsg, ToolTipIcon.Info);
                 }
 
-            ProgressMonitor.Instance.Refresh();
+            RotateStatus.Instance.ChangeText();
             }
         #endregion
 

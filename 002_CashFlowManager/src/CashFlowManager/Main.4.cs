@@ -3,8 +3,6 @@ using System.Windows.Forms;
 
 using WeifenLuo.WinFormsUI.Docking;
 
-using ZalneNex.Xml;
-
 using CashFlowManager.CashManager;
 using CashFlowManager.Report;
 using CashFlowManager.BasicInfo;
@@ -29,7 +27,7 @@ namespace CashFlowManager
             dlgDetailToday dlg = new dlgDetailToday();
             // Only this window is shown with DockState.Document. The other windows use the dock
             // panel's default placement.
-            dlg.Show(this.mkVdFVMFpE, DockState.Document);
+            dlg.Show(this.dockPanel, DockState.Document);
         }
 
         //详细分类统计表
@@ -38,7 +36,7 @@ namespace CashFlowManager
             if (IsFormOpen(StringTable.Strings.mekQMTc7JW(51676)))
                 return;
             dlgDetailHistory dlg = new dlgDetailHistory();
-            dlg.Show(this.mkVdFVMFpE);
+            dlg.Show(this.dockPanel);
         }
 
         //合计分类统计表
@@ -47,7 +45,7 @@ namespace CashFlowManager
             if (IsFormOpen(StringTable.Strings.mekQMTc7JW(51712)))
                 return;
             dlgCollect dlg = new dlgCollect();
-            dlg.Show(this.mkVdFVMFpE);
+            dlg.Show(this.dockPanel);
         }
 
         //往来明细账
@@ -56,7 +54,7 @@ namespace CashFlowManager
             if (IsFormOpen(StringTable.Strings.mekQMTc7JW(51736)))
                 return;
             dlgCustomerInOut dlg = new dlgCustomerInOut();
-            dlg.Show(this.mkVdFVMFpE);
+            dlg.Show(this.dockPanel);
         }
 
         //往来汇总账
@@ -65,7 +63,7 @@ namespace CashFlowManager
             if (IsFormOpen(StringTable.Strings.mekQMTc7JW(51772)))
                 return;
             dlgTransHistory dlg = new dlgTransHistory();
-            dlg.Show(this.mkVdFVMFpE);
+            dlg.Show(this.dockPanel);
         }
 
         //饼图
@@ -74,7 +72,7 @@ namespace CashFlowManager
             if (IsFormOpen(StringTable.Strings.mekQMTc7JW(51806)))
                 return;
             dlgPie dlg = new dlgPie();
-            dlg.Show(this.mkVdFVMFpE);
+            dlg.Show(this.dockPanel);
         }
 
         //柱形图
@@ -83,7 +81,7 @@ namespace CashFlowManager
             if (IsFormOpen(StringTable.Strings.mekQMTc7JW(51822)))
                 return;
             dlgHistogram dlg = new dlgHistogram();
-            dlg.Show(this.mkVdFVMFpE);
+            dlg.Show(this.dockPanel);
         }
 
         //账户统计图
@@ -92,7 +90,7 @@ namespace CashFlowManager
             if (IsFormOpen(StringTable.Strings.mekQMTc7JW(51850)))
                 return;
             dlgAccountStat dlg = new dlgAccountStat();
-            dlg.Show(this.mkVdFVMFpE);
+            dlg.Show(this.dockPanel);
         }
 
         #endregion
@@ -104,7 +102,7 @@ namespace CashFlowManager
             if (IsFormOpen(StringTable.Strings.mekQMTc7JW(51882)))
                 return;
             dlgInOut dlg = new dlgInOut();
-            dlg.Show(this.mkVdFVMFpE);
+            dlg.Show(this.dockPanel);
         }
 
         private void 新建往来单据ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -112,7 +110,7 @@ namespace CashFlowManager
             if (IsFormOpen(StringTable.Strings.mekQMTc7JW(51902)))
                 return;
             dlgRecPay dlg = new dlgRecPay();
-            dlg.Show(this.mkVdFVMFpE);
+            dlg.Show(this.dockPanel);
         }
 
         #endregion
@@ -132,7 +130,7 @@ namespace CashFlowManager
             if (IsFormOpen(StringTable.Strings.mekQMTc7JW(51924)))
                 return;
             HomeFinancing.Basic.dlgAccount dlg = new HomeFinancing.Basic.dlgAccount();
-            dlg.Show(this.mkVdFVMFpE);
+            dlg.Show(this.dockPanel);
         }
 
         private void 新建客户ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -140,7 +138,7 @@ namespace CashFlowManager
             if (IsFormOpen(StringTable.Strings.mekQMTc7JW(51948)))
                 return;
             HomeFinancing.Basic.dlgCustomer dlg = new HomeFinancing.Basic.dlgCustomer();
-            dlg.Show(this.mkVdFVMFpE);
+            dlg.Show(this.dockPanel);
         }
         #endregion
 
@@ -152,7 +150,7 @@ namespace CashFlowManager
             if (IsFormOpen(StringTable.Strings.mekQMTc7JW(51974)))
                 return;
             dlgAccountStat dlg = new dlgAccountStat();
-            dlg.Show(this.mkVdFVMFpE);
+            dlg.Show(this.dockPanel);
         }
 
         private void 修改密码ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -173,7 +171,7 @@ namespace CashFlowManager
             if (IsFormOpen(StringTable.Strings.mekQMTc7JW(52006)))
                 return;
             dlgBackup dlg = new dlgBackup();
-            dlg.Show(this.mkVdFVMFpE);
+            dlg.Show(this.dockPanel);
         }
 
         private void 系统初始化ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -213,7 +211,7 @@ namespace CashFlowManager
         {
             // MdiChildren returns an array, so this loop only reads a snapshot of the child forms.
             // Children that do not implement IRefresh are skipped.
-            Form[] forms = this.MdiChildren;
+            Form[] forms = ChildForms();
             foreach (Form fm in forms)
             {
                 ZalneNex.Interface.IRefresh refresh = fm as ZalneNex.Interface.IRefresh;
@@ -237,7 +235,7 @@ namespace CashFlowManager
         {
             // Export acts only on the active docked content. When there is none, or it is not a
             // Form, the click does nothing.
-            Form f = mkVdFVMFpE.ActiveContent as Form;
+            Form f = dockPanel.ActiveDocument as Form;
             if (f == null)
                 return;
             // A form that does not implement IExport is silently ignored.
@@ -252,7 +250,7 @@ namespace CashFlowManager
         //打印
         private void 打印报表ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Form f = mkVdFVMFpE.ActiveContent as Form;
+            Form f = dockPanel.ActiveDocument as Form;
             if (f == null)
                 return;
             // As with export, the click does nothing when the active form does not implement

@@ -104,6 +104,11 @@ namespace CashFlowManager
         private ToolStripStatusLabel progressLabel;
         private ToolStripStatusLabel messageLabel;
         private ToolStripButton settingsButton;
+        private ToolStripButton cashButton;
+        private ToolStripSeparator toolbarSeparator5;
+        private ToolStripMenuItem detachMenuItem;
+        private ToolStripMenuItem loadMenuItem;
+        private ToolStripMenuItem cancelMenuItem;
         private DefaultLookAndFeel lookAndFeel;
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace App.Launcher
 
     internal static class Launcher2
     {
-        public static object AppTitleFormat;
+        public static string AppTitleFormat;
 
         // Methods
         [STAThread, MethodImpl(MethodImplOptions.NoInlining)]
@@ -62,7 +62,7 @@ namespace App.Launcher
             InitializeLibrary();
             // The static constructor formats the title used in the duplicate-run message, so it
             // runs before Main starts.
-            AppTitleFormat = FormatMessage(Strings.mekQMTc7JW(94294), GetAppVersion());
+            AppTitleFormat = (string)FormatMessage(Strings.mekQMTc7JW(94294), GetAppVersion());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -16,7 +16,7 @@ namespace CashFlowManager.CashManager
         /// <summary>
         /// Satisfies IRefresh so other parts of the application can ask this window to reload.
         /// </summary>
-        public void Refresh()
+        public void RefreshData(object sender, EventArgs e)
         {
             // Re-runs the load handler with empty event args to repeat the initial data load.
             dlgRecPay_Load(this, EventArgs.Empty);

@@ -15,6 +15,11 @@ namespace CashFlowManager.CashManager
         private System.ComponentModel.IContainer components = null;
         private DevExpress.XtraEditors.LabelControl labelHelp;
 
+        public dlgRecPayPay()
+        {
+            InitializeComponent();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

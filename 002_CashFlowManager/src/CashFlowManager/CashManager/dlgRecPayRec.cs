@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using ZXC;
 using ZalneNex;
 using CashFlowManager.Data;
 
@@ -15,6 +14,11 @@ namespace CashFlowManager.CashManager
 	{
         private System.ComponentModel.IContainer components = null;
         private DevExpress.XtraEditors.LabelControl labelControl1;
+
+        public dlgRecPayRec()
+        {
+            InitFace();
+        }
 
         protected override void Dispose(bool disposing)
         {
@@ -67,7 +71,7 @@ namespace CashFlowManager.CashManager
             this.labelControl1.Location = new System.Drawing.Point(301, 0);
             this.labelControl1.Name = "labelControl1";
             this.labelControl1.Size = new System.Drawing.Size(20, 20);
-            toolTipItem1.Text = HelpMgr.GetHelpInfo(HelpType.应收款项);
+            toolTipItem1.Text = ZalneNex.Utility.HelpManager.Instance.GetHelpInfo(ZalneNex.Utility.HelpType.应收款项);
             superToolTip1.Items.Add(toolTipItem1);
             this.labelControl1.SuperTip = superToolTip1;
             this.labelControl1.TabIndex = 20;

@@ -5,7 +5,7 @@ using ZalneNex;
 using ZalneNex.Dev;
 using ZalneNex.Utility;
 using ZalneNex.Base;
-using ZalneNex.Db.Base;
+using ZalneNex.Msg;
 using ZalneNex.Interface;
 using CashFlowManager.Data;
 using CashFlowManager.CashManager;
@@ -16,7 +16,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace CashFlowManager.Report
 {
@@ -60,22 +59,22 @@ namespace CashFlowManager.Report
             // happens on the next line.
             isInitialized = true;
 
-            RefreshTheData(null, EventArgs.Empty);
+            RefreshData(null, EventArgs.Empty);
             SetupHelp();
         }
 
         private void SetupHelp()
         {
             // 帮助信息
-            ZalneNex.Utility.HelpVideo.ThisObj.InitHelpForm(this, ZalneNex.Utility.HelpType.历史明细统计);
-            ZalneNex.Utility.HelpVideo.ThisObj.InitHelpLink(RLDQTool2J, ZalneNex.Utility.HelpType.历史明细统计);
-            ZalneNex.Utility.HelpVideo.ThisObj.InitHelpLink(extraMenuItem, ZalneNex.Utility.HelpType.历史明细统计);
+            ZalneNex.Utility.HelpManager.Instance.Add(this, ZalneNex.Utility.HelpType.历史明细统计);
+            ZalneNex.Utility.HelpManager.Instance.AddClick(tipLabel, ZalneNex.Utility.HelpType.历史明细统计);
+            ZalneNex.Utility.HelpManager.Instance.AddClick(extraMenuItem, ZalneNex.Utility.HelpType.历史明细统计);
         }
         #endregion
 
         #region ---------- 刷新列表 ----------
 
-        public void RefreshTheData(Object sender, EventArgs e)
+        public void RefreshData(Object sender, EventArgs e)
         {
             // The date pickers and combo box can raise change events during InitializeComponent
             // and OnFormLoad, before the grid view is set up; this flag makes those early calls do
@@ -83,11 +82,11 @@ namespace CashFlowManager.Report
             if (!isInitialized)
                 return;
 
-            string sCmd = string.Format("部分结果默认数量值");
-            sCmd += string.Format("WHERE历史时间段", dateToPicker.Value.ToString("日期格式"), dateFromPicker.Value.ToString("日期格式"));
-            sCmd += string.Format("输出排序条件");
+            string sCmd = string.Format(DataMgr.HistorySelect);
+            sCmd += string.Format("WHERE T.TRANSDATE BETWEEN '{0}' AND '{1}' ", dateToPicker.Value.ToString("yyyy-MM-dd"), dateFromPicker.Value.ToString("yyyy-MM-dd"));
+            sCmd += string.Format("ORDER BY T.TRANSDATE, T.ID LIMIT 30");
 
-            DataTable dt = DataMgr.ThisObj.OpenDataTable(sCmd);
+            DataTable dt = DataMgr.ThisObj.ExecuteForTable(sCmd);
             dataGrid.DataSource = dt;
 
             BindGridData();
@@ -105,7 +104,7 @@ namespace CashFlowManager.Report
             // check filter (if any) applies.
             string tradingaccount = comboBox交易账户.Text.Trim();
             if (tradingaccount != "" && tradingaccount != "账户€全部")
-                sFilter = string.Format("预算账户条件", tradingaccount);
+                sFilter = string.Format("ACCOUNTNAME = '{0}'", tradingaccount.Replace("'", "''"));
 
             string sCheckFilter = GetCheckFilter();
 
@@ -116,7 +115,7 @@ namespace CashFlowManager.Report
                 if (sFilter == "")
                     sFilter = sCheckFilter;
                 else
-                    sFilter = string.Format("和", sFilter, sCheckFilter);
+                    sFilter = string.Format("({0}) AND ({1})", sFilter, sCheckFilter);
             }
 
             // Account and type filters are applied to the table's default view, so switching them
@@ -201,7 +200,7 @@ namespace CashFlowManager.Report
             if (dlg.ShowDialog() != DialogResult.OK)
                 return;
 
-            RefreshTheData(null, EventArgs.Empty);
+            RefreshData(null, EventArgs.Empty);
             // The refresh rebuilds the data source, so focus is put back on the old row handle;
             // after a re-sort this handle may point to a different entry.
             detailView.FocusedRowHandle = rowHandle;
@@ -215,7 +214,7 @@ namespace CashFlowManager.Report
             dlgInOutIn dlg = new dlgInOutIn();
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                RefreshTheData(null, EventArgs.Empty);
+                RefreshData(null, EventArgs.Empty);
             }
 
             Main.MainWnd.AddFloatingContent(this);
@@ -226,7 +225,7 @@ namespace CashFlowManager.Report
             dlgInOutOut dlg = new dlgInOutOut();
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                RefreshTheData(null, EventArgs.Empty);
+                RefreshData(null, EventArgs.Empty);
             }
 
             Main.MainWnd.AddFloatingContent(this);
@@ -238,7 +237,7 @@ namespace CashFlowManager.Report
 
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                RefreshTheData(null, EventArgs.Empty);
+                RefreshData(null, EventArgs.Empty);
             }
 
             Main.MainWnd.AddFloatingContent(this);
@@ -254,7 +253,7 @@ namespace CashFlowManager.Report
             if (detailView.FocusedRowHandle == int.MinValue)
                 return;
 
-            if (!DataMgr.Confirm("删除确认"))
+            if (!Msgs.AskYesNo("删除确认"))
                 return;
 
             int rowHandle = detailView.FocusedRowHandle;
@@ -262,7 +261,7 @@ namespace CashFlowManager.Report
             if (!DataMgr.ThisObj.DeleteRecord(row))
                 return;
 
-            RefreshTheData(null, EventArgs.Empty);
+            RefreshData(null, EventArgs.Empty);
             // Focus moves to the row above the deleted one; with the first row deleted this gives
             // -1.
             detailView.FocusedRowHandle = rowHandle - 1;
@@ -276,7 +275,7 @@ namespace CashFlowManager.Report
 
         void OnRefreshClick(object sender, EventArgs e)
         {
-            RefreshTheData(sender, e);
+            RefreshData(sender, e);
         }
 
         void OnAdvancedQuery(object sender, EventArgs e)
@@ -285,7 +284,7 @@ namespace CashFlowManager.Report
             if (dlg.ShowDialog() != DialogResult.OK) return;
             // The advanced query result replaces the grid source without calling BindGridData, so
             // the account and type filters are not applied to it until the next change or refresh.
-            DataTable dt = DataMgr.ThisObj.OpenDataTable(dlg.QueryInfo as String);
+            DataTable dt = DataMgr.ThisObj.ExecuteForTable(dlg.QueryInfo as String);
             dataGrid.DataSource = dt;
         }
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;
-using ZalneNex.Svc;
 using ZalneNex.Interface;
 
 namespace CashFlowManager.Report
@@ -495,7 +494,7 @@ namespace CashFlowManager.Report
 			this.tipLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
 			this.tipLabel.Appearance.Image = global::CashFlowManager.Properties.Resources.Help;
 			this.tipLabel.Appearance.Options.UseImage = true;
-			this.tipLabel.LabelAutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None;
+			this.tipLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None;
 			this.tipLabel.Location = new System.Drawing.Point(668, 3);
 			this.tipLabel.Name = "tipLabel";
 			this.tipLabel.Size = new System.Drawing.Size(20, 20);

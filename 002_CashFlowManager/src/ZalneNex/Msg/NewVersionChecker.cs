@@ -29,6 +29,16 @@ namespace ZalneNex.Msg
         private CheckDelegate _handler;
         public System.Windows.Forms.Control m_parent = null;
 
+        private static int m_nClientID;
+        private static string m_strClientInfo = "";
+
+        //保存客户端信息，检查更新时随请求发出
+        public static void SetClientInfo(int nClientID, string strClientInfo)
+        {
+            m_nClientID = nClientID;
+            m_strClientInfo = strClientInfo;
+        }
+
         public event CheckDelegate m_eCheckHandler
         {
             add { _handler += value; }

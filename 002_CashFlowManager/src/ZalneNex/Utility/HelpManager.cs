@@ -149,6 +149,14 @@ namespace ZalneNex.Utility
         }
 
         /// <summary>
+        /// 得到帮助主题的提示文字。
+        /// </summary>
+        public string GetHelpInfo(HelpType htType)
+        {
+            return htType.ToString();
+        }
+
+        /// <summary>
         /// 点击帮助请求时触发该事件,以显示相应的帮助链接。
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
