@@ -1,5 +1,4 @@
 // Stand-in for a DockPanelSuite theme package: plain text tabs on a flat background (own code on ThemeBase).
-using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -38,7 +37,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 		// Mono 不理会 Control.Region，自动隐藏条会盖住左侧窗格，故一直隐藏
 		class HiddenStrip : AutoHideStripBase
 		{
-			public HiddenStrip(DockPanel p) : base(p) { }
+			public HiddenStrip(DockPanel p) : base(p) { Visible = false; }
 			protected override void SetVisibleCore(bool value) => base.SetVisibleCore(false);
 			protected override int MeasureHeight() => 0;
 			protected override IDockContent HitTest(Point point) => null;

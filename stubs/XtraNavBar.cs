@@ -18,7 +18,7 @@ namespace DevExpress.XtraNavBar
 	{
 		public string Caption { get; set; }
 		public object Tag { get; set; }
-		public Image SmallImage { get; set; }
+		public Image SmallImage { get; set; } // 只保存，不显示
 	}
 
 	public class NavBarItemLink
@@ -63,7 +63,6 @@ namespace DevExpress.XtraNavBar
 				foreach (var link in g.ItemLinks)
 				{
 					var l = new LinkLabel { Text = link.Item.Caption, AutoSize = true, Margin = new Padding(16, 3, 3, 3), LinkBehavior = LinkBehavior.HoverUnderline };
-					if (link.Item.SmallImage != null) { l.Image = link.Item.SmallImage; l.ImageAlign = ContentAlignment.MiddleLeft; l.Padding = new Padding(link.Item.SmallImage.Width + 2, 0, 0, 0); }
 					l.LinkClicked += (s, e) => LinkClicked?.Invoke(this, new NavBarLinkEventArgs(link));
 					Controls.Add(l);
 				}

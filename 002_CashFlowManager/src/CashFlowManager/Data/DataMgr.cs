@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SQLite;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
@@ -80,6 +81,28 @@ FROM TRANS T LEFT JOIN 账户 A ON A.ID = T.ACCOUNTID LEFT JOIN 收支项目 I O
                 return false;
             m_bInvalid = false;
             return true;
+        }
+
+        //带 ? 参数的查询，出错返回 null
+        public DataTable ExecuteForTable(string strSql, params object[] pars)
+        {
+            if (!IsOpened)
+                return null;
+            try
+            {
+                SQLiteCommand cmd = m_instanceConnection.CreateCommand();
+                cmd.CommandText = strSql;
+                foreach (object item in pars)
+                    cmd.Parameters.Add(new SQLiteParameter { Value = item });
+                DataTable dt = new DataTable();
+                new SQLiteDataAdapter(cmd).Fill(dt);
+                return dt;
+            }
+            catch (Exception ex)
+            {
+                ZalneNex.PublicFunc.ShowExceptionErr(ex, System.Reflection.MethodBase.GetCurrentMethod(), strSql);
+            }
+            return null;
         }
 
         //登录密码是否正确
