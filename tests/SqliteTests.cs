@@ -163,7 +163,7 @@ namespace Tests
         [Fact]
         public void GetDistinctValue()
         {
-            Add("(1,'b',1),(2,'a',1),(3,'b',1),(4,'c',2)");
+            Add("(1,'a',1),(2,'b',1),(3,'a',1),(4,'c',2)");
             Assert.Equal(new[] { "b", "a" }, Col(Sqlite.GetDistinctValue("T", "Name", "Kind=1", "order by Name desc")));
             Assert.Equal(3, Sqlite.GetDistinctValue("T", "Name", null, "").Rows.Count);
         }
@@ -182,11 +182,11 @@ namespace Tests
         {
             var day = new DateTime(2024, 3, 5);
             Assert.Equal("SO20240305001", Sqlite.GetNewFlowNo("SO", day, 3, "No", "T", "U"));
-            db.ExecuteNonQuery("insert into T(No) values('SO20240305007'),('SO20240306050'),('SO202403050900')");
+            db.ExecuteNonQuery("insert into T(No) values('SO20240305007'),('SO20240306050'),('SO202403059998')");
             db.ExecuteNonQuery("insert into U(No) values('SO20240305041')");
             Assert.Equal("SO20240305042", Sqlite.GetNewFlowNo("SO", day, 3, "No", "T", "U"));
             Assert.Equal("SO20240305008", Sqlite.GetNewFlowNo("SO", day, 3, "No", "T"));
-            Assert.Equal("SO202403050901", Sqlite.GetNewFlowNo("SO", day, 4, "No", "T", "U"));
+            Assert.Equal("SO202403059999", Sqlite.GetNewFlowNo("SO", day, 4, "No", "T", "U"));
             db.ExecuteNonQuery("insert into T(No) values('SO20240305999')");
             Assert.Equal("", Sqlite.GetNewFlowNo("SO", day, 3, "No", "U", "T"));
             db.CloseDb();
