@@ -1,15 +1,75 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using CashFlowManager.Data;
+using CashFlowManager.Report;
+using ZalneNex.Msg;
+
 namespace CashFlowManager.CashManager
 {
     /// <summary>
-    /// 收支单据（占位）
+    /// 收支单据：收入、支出流水的列表与增、改、删
     /// </summary>
-    public class dlgInOut : WeifenLuo.WinFormsUI.Docking.DockContent
+    public class dlgInOut : ReportBase
     {
-        public dlgInOut()
+        public dlgInOut() : base("dlgInOut", "收支单据")
         {
-            Name = "dlgInOut";
-            Text = "收支单据";
-            TabText = Text;
+            toolStrip.Items.Add("新增收入", null, delegate { ShowEntryDialog(new dlgInOutIn(), null); });
+            toolStrip.Items.Add("新增支出", null, delegate { ShowEntryDialog(new dlgInOutOut(), null); });
+            toolStrip.Items.Add("编辑", null, delegate { EditEntry(); });
+            toolStrip.Items.Add("删除", null, delegate { DeleteEntry(); });
+            dataView.DoubleClick += delegate { EditEntry(); };
+            AddHistoryColumns();
+        }
+
+        protected override DataTable LoadTable()
+        {
+            return DataMgr.ThisObj.ExecuteForTable(DataMgr.HistorySelect + "WHERE T.类型 IN (?, ?) ORDER BY T.TRANSDATE, T.ID",
+                (int)DataMgr.OperType.收入, (int)DataMgr.OperType.支出);
+        }
+
+        private DataRow SelectedRow()
+        {
+            if (dataView.FocusedRowHandle == int.MinValue)
+                return null;
+            return dataView.GetDataRow(dataView.FocusedRowHandle);
+        }
+
+        //编辑时把行交给对话框；确定后刷新所有窗口
+        private void ShowEntryDialog(Form dlg, DataRow row)
+        {
+            if (row != null)
+                DataMgr.LoadRowToDialog(dlg, row);
+            if (dlg.ShowDialog() == DialogResult.OK)
+                Main.MainWnd.RefreshData();
+        }
+
+        private void EditEntry()
+        {
+            DataRow row = SelectedRow();
+            if (row == null)
+                return;
+            if ((DataMgr.OperType)(long)row["类型"] == DataMgr.OperType.收入)
+            {
+                dlgInOutIn dlgIn = new dlgInOutIn();
+                dlgIn.RecordID = (long)row["ID"];
+                ShowEntryDialog(dlgIn, row);
+            }
+            else
+            {
+                dlgInOutOut dlgOut = new dlgInOutOut();
+                dlgOut.RecordID = (long)row["ID"];
+                ShowEntryDialog(dlgOut, row);
+            }
+        }
+
+        private void DeleteEntry()
+        {
+            DataRow row = SelectedRow();
+            if (row == null || !Msgs.AskYesNo("删除确认"))
+                return;
+            if (DataMgr.ThisObj.DeleteRecord(row))
+                Main.MainWnd.RefreshData();
         }
     }
 }

@@ -1,15 +1,23 @@
+using System;
+using System.Data;
+using CashFlowManager.Data;
+
 namespace CashFlowManager.Report
 {
     /// <summary>
-    /// 当日明细表（占位）
+    /// 当日明细：今天的流水，列同历史明细
     /// </summary>
-    public class dlgDetailToday : WeifenLuo.WinFormsUI.Docking.DockContent
+    public class dlgDetailToday : ReportBase
     {
-        public dlgDetailToday()
+        public dlgDetailToday() : base("dlgDetailToday", "当日明细")
         {
-            Name = "dlgDetailToday";
-            Text = "当日明细表";
-            TabText = Text;
+            AddHistoryColumns();
+        }
+
+        protected override DataTable LoadTable()
+        {
+            return DataMgr.ThisObj.ExecuteForTable(DataMgr.HistorySelect + "WHERE T.TRANSDATE = ? ORDER BY T.TRANSDATE, T.ID",
+                DateTime.Today.ToString("yyyy-MM-dd"));
         }
     }
 }
