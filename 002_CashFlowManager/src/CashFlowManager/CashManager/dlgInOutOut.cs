@@ -1,16 +1,12 @@
+using CashFlowManager.Data;
+
 namespace CashFlowManager.CashManager
 {
     /// <summary>
-    /// 支出（占位）
+    /// 支出
     /// </summary>
-    public class dlgInOutOut : System.Windows.Forms.Form
+    public class dlgInOutOut : dlgInOutIn
     {
-        public long RecordID;
-
-        public dlgInOutOut()
-        {
-            Name = "dlgInOutOut";
-            Text = "支出";
-        }
+        public dlgInOutOut() : base(DataMgr.OperType.支出, "支出", "PAYMENT", "select ID, 项目名称 from 收支项目 where 类型=1 order by ID") { }
     }
 }

@@ -1,16 +1,12 @@
+using CashFlowManager.Data;
+
 namespace CashFlowManager.CashManager
 {
     /// <summary>
-    /// 应付入账（占位）
+    /// 应付入账：同应收入账，金额为付出
     /// </summary>
-    public class dlgInOutOutPay : System.Windows.Forms.Form
+    public class dlgInOutOutPay : dlgInOutInRec
     {
-        public long RecordID;
-
-        public dlgInOutOutPay()
-        {
-            Name = "dlgInOutOutPay";
-            Text = "应付入账";
-        }
+        public dlgInOutOutPay() : base(DataMgr.OperType.应付入账, "应付入账", "PAYMENT") { }
     }
 }

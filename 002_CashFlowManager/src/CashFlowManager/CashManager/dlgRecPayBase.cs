@@ -71,7 +71,7 @@ namespace CashFlowManager.CashManager
             StartPosition = FormStartPosition.CenterParent;
         }
 
-        private static void Place(GroupBox box, Label label, string strText, int y, Control ctrl)
+        internal static void Place(Control box, Label label, string strText, int y, Control ctrl)
         {
             label.Text = strText; label.AutoSize = true; label.Location = new Point(14, y + 4);
             ctrl.Location = new Point(90, y); ctrl.Width = 150;
@@ -87,15 +87,15 @@ namespace CashFlowManager.CashManager
             if (m_bIsEdit && row != null)
             {
                 dateTimePicke日期.Value = DateTime.Parse(row["PriceDate"].ToString());
-                SelectKey(comboBox客户名称, (long)row["CostumID"]);
-                SelectKey(comboBox经手人, (long)row["PLID"]);
+                SelectKey(comboBox客户名称, row["CostumID"]);
+                SelectKey(comboBox经手人, row["PLID"]);
                 textBox已收金额.Text = ((double)row["AllPrice"] - (double)row["Debts"]).ToString("0.00");
                 textBox备注.Text = row["BZ"].ToString();
             }
             base.OnLoad(e);
         }
 
-        private static void FillCombo(ComboBox combo, string strSql)
+        internal static void FillCombo(ComboBox combo, string strSql)
         {
             combo.Items.Clear();
             DataTable dt = DataMgr.ThisObj.ExecuteForTable(strSql);
@@ -105,11 +105,18 @@ namespace CashFlowManager.CashManager
                 combo.Items.Add(new ItemKeyValue<long, string>((long)row[0], row[1].ToString()));
         }
 
-        protected static void SelectKey(ComboBox combo, long nKey)
+        internal static void SelectKey(ComboBox combo, object key)
         {
             foreach (ItemKeyValue<long, string> item in combo.Items)
-                if (item.Key == nKey)
+                if (item.Key.Equals(key))
                     combo.SelectedItem = item;
+        }
+
+        //下拉框选中项的键，未选为 DBNull
+        internal static object Key(ComboBox combo)
+        {
+            ItemKeyValue<long, string> item = combo.SelectedItem as ItemKeyValue<long, string>;
+            return item == null ? (object)DBNull.Value : item.Key;
         }
 
         //欠额 = 金额 - 已收金额

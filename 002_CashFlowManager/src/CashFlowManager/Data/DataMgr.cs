@@ -112,6 +112,12 @@ FROM TRANS T LEFT JOIN 账户 A ON A.ID = T.ACCOUNTID LEFT JOIN 收支项目 I O
             return obj is long && (long)obj > 0;
         }
 
+        //修改登录密码
+        public bool ChangePassword(string strPass)
+        {
+            return ExecuteNonQuery("update SysInfo set Password=? where ID=1", strPass) > 0;
+        }
+
         //按给定的列分组
         public static void SetGroupColumns(GridView view, params GridColumn[] columns)
         {
@@ -136,12 +142,14 @@ FROM TRANS T LEFT JOIN 账户 A ON A.ID = T.ACCOUNTID LEFT JOIN 收支项目 I O
             dlg.Tag = row;
         }
 
-        //删除一条流水；转账的两条（转出、转入）一起删除
+        //删除一条流水；转账的两条（转出、转入）一起删除；应收、应付入账的金额加回往来单据的欠额
         public bool DeleteRecord(DataRow row)
         {
             OperType type = (OperType)(long)row["类型"];
             if (type == OperType.转入 || type == OperType.转出)
                 return ExecuteNonQuery("delete from TRANS where RKEY=?", row["RKEY"]) > 0;
+            if (type >= OperType.应收入账)
+                ExecuteNonQuery("update RecPayList set Debts=Debts+? where ID=?", (double)row["RECEIVE"] + (double)row["PAYMENT"], row["RPID"]);
             return ExecuteNonQuery("delete from TRANS where ID=?", row["ID"]) > 0;
         }
     }

@@ -103,7 +103,7 @@ namespace CashFlowManager.Report
             // An empty or "all" selection leaves the account part of the filter out, so only the
             // check filter (if any) applies.
             string tradingaccount = comboBox交易账户.Text.Trim();
-            if (tradingaccount != "" && tradingaccount != "账户€全部")
+            if (optionCheck1.Checked && tradingaccount != "" && tradingaccount != "账户€全部")
                 sFilter = string.Format("ACCOUNTNAME = '{0}'", tradingaccount.Replace("'", "''"));
 
             string sCheckFilter = GetCheckFilter();
@@ -200,7 +200,7 @@ namespace CashFlowManager.Report
             if (dlg.ShowDialog() != DialogResult.OK)
                 return;
 
-            RefreshData(null, EventArgs.Empty);
+            Main.MainWnd.RefreshData();
             // The refresh rebuilds the data source, so focus is put back on the old row handle;
             // after a re-sort this handle may point to a different entry.
             detailView.FocusedRowHandle = rowHandle;
@@ -214,7 +214,7 @@ namespace CashFlowManager.Report
             dlgInOutIn dlg = new dlgInOutIn();
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                RefreshData(null, EventArgs.Empty);
+                Main.MainWnd.RefreshData();
             }
 
             Main.MainWnd.AddFloatingContent(this);
@@ -225,7 +225,7 @@ namespace CashFlowManager.Report
             dlgInOutOut dlg = new dlgInOutOut();
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                RefreshData(null, EventArgs.Empty);
+                Main.MainWnd.RefreshData();
             }
 
             Main.MainWnd.AddFloatingContent(this);
@@ -237,7 +237,7 @@ namespace CashFlowManager.Report
 
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                RefreshData(null, EventArgs.Empty);
+                Main.MainWnd.RefreshData();
             }
 
             Main.MainWnd.AddFloatingContent(this);
@@ -261,7 +261,7 @@ namespace CashFlowManager.Report
             if (!DataMgr.ThisObj.DeleteRecord(row))
                 return;
 
-            RefreshData(null, EventArgs.Empty);
+            Main.MainWnd.RefreshData();
             // Focus moves to the row above the deleted one; with the first row deleted this gives
             // -1.
             detailView.FocusedRowHandle = rowHandle - 1;
