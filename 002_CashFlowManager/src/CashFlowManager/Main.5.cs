@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -44,6 +45,15 @@ namespace CashFlowManager
         public void RefreshData()
         {
             刷新(null);
+        }
+
+        //记录对话框：编辑时带入行，确定后刷新所有窗口
+        public static void ShowRecordDialog(Form dlg, DataRow row)
+        {
+            if (row != null)
+                DataMgr.LoadRowToDialog(dlg, row);
+            if (dlg.ShowDialog() == DialogResult.OK)
+                MainWnd.RefreshData();
         }
         #endregion
 

@@ -3,6 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using CashFlowManager.Data;
 using CashFlowManager.Report;
+using ZalneNex.Base;
 using ZalneNex.Msg;
 
 namespace CashFlowManager.CashManager
@@ -14,8 +15,8 @@ namespace CashFlowManager.CashManager
     {
         public dlgInOut() : base("dlgInOut", "收支单据")
         {
-            toolStrip.Items.Add("新增收入", null, delegate { ShowEntryDialog(new dlgInOutIn(), null); });
-            toolStrip.Items.Add("新增支出", null, delegate { ShowEntryDialog(new dlgInOutOut(), null); });
+            toolStrip.Items.Add("新增收入", null, delegate { Main.ShowRecordDialog(new dlgInOutIn(), null); });
+            toolStrip.Items.Add("新增支出", null, delegate { Main.ShowRecordDialog(new dlgInOutOut(), null); });
             toolStrip.Items.Add("编辑", null, delegate { EditEntry(); });
             toolStrip.Items.Add("删除", null, delegate { DeleteEntry(); });
             dataView.DoubleClick += delegate { EditEntry(); };
@@ -28,44 +29,28 @@ namespace CashFlowManager.CashManager
                 (int)DataMgr.OperType.收入, (int)DataMgr.OperType.支出);
         }
 
-        private DataRow SelectedRow()
-        {
-            if (dataView.FocusedRowHandle == int.MinValue)
-                return null;
-            return dataView.GetDataRow(dataView.FocusedRowHandle);
-        }
-
-        //编辑时把行交给对话框；确定后刷新所有窗口
-        private void ShowEntryDialog(Form dlg, DataRow row)
-        {
-            if (row != null)
-                DataMgr.LoadRowToDialog(dlg, row);
-            if (dlg.ShowDialog() == DialogResult.OK)
-                Main.MainWnd.RefreshData();
-        }
-
         private void EditEntry()
         {
-            DataRow row = SelectedRow();
+            DataRow row = GridHelper.ThisObj.FocusedRow(dataView);
             if (row == null)
                 return;
             if ((DataMgr.OperType)(long)row["类型"] == DataMgr.OperType.收入)
             {
                 dlgInOutIn dlgIn = new dlgInOutIn();
                 dlgIn.RecordID = (long)row["ID"];
-                ShowEntryDialog(dlgIn, row);
+                Main.ShowRecordDialog(dlgIn, row);
             }
             else
             {
                 dlgInOutOut dlgOut = new dlgInOutOut();
                 dlgOut.RecordID = (long)row["ID"];
-                ShowEntryDialog(dlgOut, row);
+                Main.ShowRecordDialog(dlgOut, row);
             }
         }
 
         private void DeleteEntry()
         {
-            DataRow row = SelectedRow();
+            DataRow row = GridHelper.ThisObj.FocusedRow(dataView);
             if (row == null || !Msgs.AskYesNo("删除确认"))
                 return;
             if (DataMgr.ThisObj.DeleteRecord(row))

@@ -3,8 +3,8 @@ using System.Data;
 using System.Windows.Forms;
 using CashFlowManager.Data;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
+using ZalneNex.Base;
 using ZalneNex.Msg;
 
 namespace CashFlowManager.CashManager
@@ -21,8 +21,8 @@ namespace CashFlowManager.CashManager
         public dlgRecPay()
         {
             toolStrip = new ToolStrip();
-            toolStrip.Items.Add("新增应收", null, delegate { ShowRecPayDialog(new dlgRecPayRec(), null); });
-            toolStrip.Items.Add("新增应付", null, delegate { ShowRecPayDialog(new dlgRecPayPay(), null); });
+            toolStrip.Items.Add("新增应收", null, delegate { Main.ShowRecordDialog(new dlgRecPayRec(), null); });
+            toolStrip.Items.Add("新增应付", null, delegate { Main.ShowRecordDialog(new dlgRecPayPay(), null); });
             toolStrip.Items.Add("编辑", null, delegate { EditSelected(); });
             toolStrip.Items.Add("删除", null, delegate { DeleteSelected(); });
             toolStrip.Items.Add("入账", null, delegate { PostSelected(); });
@@ -32,10 +32,10 @@ namespace CashFlowManager.CashManager
             gridRecPay.MainView = viewRecPay;
             viewRecPay.GridControl = gridRecPay;
             viewRecPay.OptionsView.ShowFooter = true;
-            viewRecPay.Columns.AddRange(new GridColumn[] {
-                Column("PriceDate", "日期", null), Column("类别", "类别", null), Column("CustomerName", "客户名称", null),
-                Column("AllPrice", "金额", "f2"), Column("Paid", "已收/已付", "f2"), Column("Debts", "欠额", "f2"),
-                Column("HandlerName", "经手人", null), Column("BZ", "备注", null) });
+            foreach (string[] col in new string[][] { new[] { "PriceDate", "日期", null }, new[] { "类别", "类别", null },
+                new[] { "CustomerName", "客户名称", null }, new[] { "AllPrice", "金额", "f2" }, new[] { "Paid", "已收/已付", "f2" },
+                new[] { "Debts", "欠额", "f2" }, new[] { "HandlerName", "经手人", null }, new[] { "BZ", "备注", null } })
+                CashFlowManager.Report.ReportBase.AddColumn(viewRecPay, col[0], col[1], col[2]);
             viewRecPay.DoubleClick += delegate { EditSelected(); };
             Controls.Add(gridRecPay);
             Controls.Add(toolStrip);
@@ -45,24 +45,6 @@ namespace CashFlowManager.CashManager
             Load += new EventHandler(dlgRecPay_Load);
         }
 
-        private GridColumn Column(string strField, string strCaption, string strFormat)
-        {
-            GridColumn col = new GridColumn();
-            col.FieldName = strField;
-            col.Caption = strCaption;
-            col.Visible = true;
-            col.VisibleIndex = viewRecPay.Columns.Count;
-            col.Width = 90;
-            if (strFormat != null)
-            {
-                col.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Custom;
-                col.DisplayFormat.FormatString = strFormat;
-                col.SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
-                col.SummaryItem.DisplayFormat = "{0:0.00}";
-            }
-            return col;
-        }
-
         private void dlgRecPay_Load(object sender, EventArgs e)
         {
             gridRecPay.DataSource = DataMgr.ThisObj.ExecuteForTable(@"SELECT R.*, C.Name AS CustomerName, H.姓名 AS HandlerName,
@@ -70,37 +52,22 @@ namespace CashFlowManager.CashManager
 FROM RecPayList R LEFT JOIN CustomerInfo C ON C.ID = R.CostumID LEFT JOIN 经手人 H ON H.ID = R.PLID ORDER BY R.PriceDate, R.ID");
         }
 
-        private DataRow SelectedRow()
-        {
-            if (viewRecPay.FocusedRowHandle == int.MinValue)
-                return null;
-            return viewRecPay.GetDataRow(viewRecPay.FocusedRowHandle);
-        }
-
-        private void ShowRecPayDialog(Form dlg, DataRow row)
-        {
-            if (row != null)
-                DataMgr.LoadRowToDialog(dlg, row);
-            if (dlg.ShowDialog() == DialogResult.OK)
-                Main.MainWnd.RefreshData();
-        }
-
         //按 RPType 打开应收或应付对话框编辑
         private void EditSelected()
         {
-            DataRow row = SelectedRow();
+            DataRow row = GridHelper.ThisObj.FocusedRow(viewRecPay);
             if (row == null)
                 return;
             dlgRecPayBase dlg = (long)row["RPType"] == 5 ? (dlgRecPayBase)new dlgRecPayRec() : new dlgRecPayPay();
             dlg.m_bIsEdit = true;
             dlg.EditID = (long)row["ID"];
-            ShowRecPayDialog(dlg, row);
+            Main.ShowRecordDialog(dlg, row);
         }
 
         //删除单据，并像编辑时那样撤销客户的往来金额
         private void DeleteSelected()
         {
-            DataRow row = SelectedRow();
+            DataRow row = GridHelper.ThisObj.FocusedRow(viewRecPay);
             if (row == null || !Msgs.AskYesNo("确定删除选中的单据吗？"))
                 return;
             DataMgr.ThisObj.BeginTrans();
@@ -116,10 +83,10 @@ FROM RecPayList R LEFT JOIN CustomerInfo C ON C.ID = R.CostumID LEFT JOIN 经手
         //选中单据的收款或付款入账
         private void PostSelected()
         {
-            DataRow row = SelectedRow();
+            DataRow row = GridHelper.ThisObj.FocusedRow(viewRecPay);
             if (row == null)
                 return;
-            ShowRecPayDialog((long)row["RPType"] == 5 ? (Form)new dlgInOutInRec() : new dlgInOutOutPay(), row);
+            Main.ShowRecordDialog((long)row["RPType"] == 5 ? (Form)new dlgInOutInRec() : new dlgInOutOutPay(), row);
         }
     }
 }

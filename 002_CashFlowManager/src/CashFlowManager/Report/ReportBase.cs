@@ -72,11 +72,16 @@ namespace CashFlowManager.Report
         //加一列；strFormat 不为空的是金额列：靠右，脚注合计
         protected void AddColumn(string strField, string strCaption, string strFormat)
         {
+            AddColumn(dataView, strField, strCaption, strFormat);
+        }
+
+        public static void AddColumn(GridView view, string strField, string strCaption, string strFormat)
+        {
             GridColumn col = new GridColumn();
             col.FieldName = strField;
             col.Caption = strCaption;
             col.Visible = true;
-            col.VisibleIndex = dataView.Columns.Count;
+            col.VisibleIndex = view.Columns.Count;
             col.Width = 90;
             if (strFormat != null)
             {
@@ -87,7 +92,7 @@ namespace CashFlowManager.Report
                 col.SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
                 col.SummaryItem.DisplayFormat = "{0:0.00}";
             }
-            dataView.Columns.Add(col);
+            view.Columns.Add(col);
         }
 
         //历史明细表格的列（DataMgr.HistorySelect 的字段）

@@ -1,3 +1,4 @@
+using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 
@@ -15,6 +16,12 @@ namespace ZalneNex.Base
         {
             view.GridControl.ContextMenuStrip = menu;
             view.Name = strName;
+        }
+
+        //当前选中的行，没有时为 null
+        public DataRow FocusedRow(GridView view)
+        {
+            return view.FocusedRowHandle == int.MinValue ? null : view.GetDataRow(view.FocusedRowHandle);
         }
     }
 }
