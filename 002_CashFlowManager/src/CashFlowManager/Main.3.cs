@@ -117,6 +117,7 @@ namespace CashFlowManager
             // on invalid data. This cleanup runs for every close that is not cancelled above.
             CloseAllChild();
             DataMgr.ThisObj.Invalidate();//让数据失效
+            trayIcon.Visible = false;//托盘图标随之撤下（Mono 退出时才回收它会出错）
             }
         #endregion
 

@@ -123,6 +123,7 @@ namespace CashFlowManager
             // While they are open, the main menu cannot be used.
             dlgBasic dlg = new dlgBasic();
             dlg.ShowDialog();
+            dlg.Dispose();//Mono：不释放的对话框在退出时回收会出错
         }
 
         private void 新建账户ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -157,6 +158,7 @@ namespace CashFlowManager
         {
             dlgPassword dlg = new dlgPassword();
             dlg.ShowDialog();
+            dlg.Dispose();
         }
 
         private void 数据刷新ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -184,6 +186,7 @@ namespace CashFlowManager
                 // 刷新
                 数据刷新ToolStripMenuItem_Click(null,null);
             }
+            dlg.Dispose();
         }
 
         #endregion

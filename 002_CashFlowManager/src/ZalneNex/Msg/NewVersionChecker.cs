@@ -102,6 +102,7 @@ namespace ZalneNex.Msg
         private void CheckReal()
         {
             HttpWebRequest iRQ1 = (HttpWebRequest)System.Net.HttpWebRequest.Create(sURL);
+            iRQ1.UserAgent = m_nClientID + " " + m_strClientInfo;
             try
             {
                 iRQ1.BeginGetResponse(
@@ -148,7 +149,7 @@ namespace ZalneNex.Msg
                 iRP1.Close();
 
                 string strFile = String.Format("{0}\\{1}", Environment.GetEnvironmentVariable("TEMP").TrimEnd(new char[] { '\\' }), DateTime.Now.ToString("MMddHHmmss"));
-                FileStream FS = new System.IO.FileStream(strFile, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+                FileStream FS = new System.IO.FileStream(strFile, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
                 FS.Write(iData, 0, nLen);
                 FS.Close();
 

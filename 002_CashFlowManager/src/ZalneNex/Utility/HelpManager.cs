@@ -86,6 +86,19 @@ namespace ZalneNex.Utility
             // because the cast on the next line has no other branch.
             sourTorgDic.Add(obj, htbDic[htType]);
             ((Control)obj).HelpRequested += new HelpEventHandler(OnHelpRequested);
+            // Mono 不把 F1 变成 HelpRequested：窗口先看到按键，自己转交
+            Form form = obj as Form;
+            if (form != null)
+            {
+                form.KeyPreview = true;
+                form.KeyDown += delegate(object sender, KeyEventArgs e)
+                {
+                    if (e.KeyCode != Keys.F1)
+                        return;
+                    e.Handled = true;
+                    OnHelpRequested(sender, null);
+                };
+            }
         }
 
         /// <summary>
