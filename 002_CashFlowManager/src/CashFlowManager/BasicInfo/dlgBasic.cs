@@ -32,8 +32,14 @@ namespace CashFlowManager.BasicInfo
             comboBox列表.Items.AddRange(new object[] { "收入项目", "支出项目", "经手人" });
             comboBox列表.SelectedIndexChanged += new EventHandler(comboBox列表_SelectedIndexChanged);
             editor.Dock = DockStyle.Fill;
+            Button button关闭 = new Button();
+            button关闭.Dock = DockStyle.Bottom;
+            button关闭.Text = "关闭";
+            button关闭.DialogResult = DialogResult.Cancel;
+            CancelButton = button关闭;
             Controls.Add(editor);
             Controls.Add(comboBox列表);
+            Controls.Add(button关闭);
             ClientSize = new Size(420, 360);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
