@@ -106,12 +106,8 @@ namespace CashFlowManager.BasicInfo
             view.Columns.Clear();
             for (int i = 0; i < columns.Length / 2; i++)
             {
-                GridColumn col = new GridColumn();
-                col.FieldName = columns[2 * i];
-                col.Caption = columns[2 * i + 1];
-                col.Visible = true;
-                col.VisibleIndex = i;
-                view.Columns.Add(col);
+                CashFlowManager.Report.ReportBase.AddColumn(view, columns[2 * i], columns[2 * i + 1], null);
+                GridColumn col = view.Columns[i];
                 if (i >= nEdit)
                     continue;
                 m_fields[i] = col.FieldName;
