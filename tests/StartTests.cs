@@ -1,5 +1,8 @@
+using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using App.Launcher;
 using CashFlowManager;
@@ -9,6 +12,7 @@ using CashFlowManager.Report;
 using CashFlowManager.SysManage;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
+using ZalneNex.Utility;
 
 namespace Tests
 {
@@ -50,6 +54,23 @@ namespace Tests
             Assert.Contains(dock.Contents, c => c is dlgDetailHistory && c.DockHandler.DockState == DockState.Document);
             Assert.Contains(dock.Contents, c => c is dlgRecPay && c.DockHandler.DockState == DockState.Document);
             main.Dispose();
+        }
+
+        // 单实例：另一进程从同一目录启动时已存在（锁跨进程），别的目录不受影响，进程结束即释放
+        [Fact]
+        public void SecondCopyFromTheSameFolderIsRefused()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'), db = Path.Combine(dir, "94208");
+            File.Delete(db);
+            Process first = Process.Start(new ProcessStartInfo("mono", "CashFlowManager.exe") { WorkingDirectory = dir, UseShellExecute = false });
+            for (Stopwatch watch = Stopwatch.StartNew(); !File.Exists(db) && watch.ElapsedMilliseconds < 20000; )
+                Thread.Sleep(50);
+            Assert.True(AppSingle.IsMutextExist(dir));
+            Assert.False(AppSingle.IsMutextExist(dir + "2"));
+            first.Kill();
+            first.WaitForExit();
+            Assert.False(AppSingle.IsMutextExist(dir));
+            File.Delete(db);
         }
 
         // 不是数据库的文件：OpenDb 报错并返回假，程序就此结束

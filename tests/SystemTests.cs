@@ -111,7 +111,7 @@ namespace Tests
             Assert.Equal("2,工行,20", Rows("select * from 账户"));
             DataMgr.ThisObj.ExecuteNonQuery("update CustomerInfo set ClearPrice=80");
             DataMgr.ThisObj.ExecuteNonQuery("insert into 账户(账户名称) values('现金')");
-            main.RefreshData();
+            ((ToolStripItem)Field(main, "数据刷新ToolStripMenuItem")).PerformClick();
             Assert.Equal(2, View(account).RowCount);
             Assert.Equal(80.0, View(Content<dlgCustomer>(main)).GetDataRow(0)["ClearPrice"]);
             Assert.Contains(View(Content<dlgCustomer>(main)).Columns, c => c.FieldName == "ClearPrice" && c.Visible);
@@ -211,7 +211,7 @@ insert into CustomerInfo(Name, ClearPrice) values('甲', 80); insert into RecPay
             Main main = ShowMain();
             string about = null;
             using (new MsgBoxCloser(f => { about = f.Controls["label信息"].Text; f.Close(); }))
-                Call(main, "ToolStripMenuItem2_Click", null, EventArgs.Empty);
+                ((ToolStripItem)Field(main, "toolStripMenuItem2")).PerformClick();
             Assert.Contains(Launcher2.AppTitleFormat + "\r\n\r\n版本：" + DataMgr.AppVersion + "\r\n注册用户：未注册", about);
             StatusStrip status = (StatusStrip)Field(main, "statusStrip");
             ToolStripItem rotate = status.Items["toolStripStatusLabelCurrentTime"];
@@ -252,7 +252,7 @@ insert into CustomerInfo(Name, ClearPrice) values('甲', 80); insert into RecPay
             Assert.True(DataMgr.ThisObj.IsInvalid && !DataMgr.ThisObj.IsOpened);
         }
 
-        // F1 与帮助图标以其主题调用 Help.ShowHelp（Mono 运行 MONO_HELP_VIEWER）
+        // F1（对话框、停靠窗口）与帮助图标以其主题调用 Help.ShowHelp（Mono 运行 MONO_HELP_VIEWER）
         [Fact]
         public void F1AndHelpIconShowTheirTopics()
         {
@@ -267,13 +267,19 @@ insert into CustomerInfo(Name, ClearPrice) values('甲', 80); insert into RecPay
             ToolStripButton icon = new ToolStripButton();
             HelpManager.Instance.AddClick(icon, HelpType.备份还原);
             icon.PerformClick();
+            Link(main, 51454);
+            TextBox box = Find<TextBox>(Content<dlgAccount>(main), "textBox账户名称");
+            Message key = Message.Create(box.Handle, 0x100, (IntPtr)Keys.F1, IntPtr.Zero); // 消息循环的按键路径：先快捷键，再窗口过程
+            if (!box.PreProcessMessage(ref key))
+                Call(box, "WndProc", key);
             Stopwatch watch = Stopwatch.StartNew();
-            while ((!File.Exists(log) || File.ReadAllLines(log).Length < 2) && watch.ElapsedMilliseconds < 5000)
+            while ((!File.Exists(log) || File.ReadAllLines(log).Length < 3) && watch.ElapsedMilliseconds < 5000)
                 Thread.Sleep(50);
             string[] lines = File.ReadAllLines(log);
             Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null);
             Assert.Contains(lines, l => l.EndsWith("用户手册.htm#密码设置"));
             Assert.Contains(lines, l => l.EndsWith("用户手册.htm#备份还原"));
+            Assert.Contains(lines, l => l.EndsWith("用户手册.htm#账户设置"));
             Directory.Delete(dir, true);
             main.Dispose();
         }

@@ -51,6 +51,10 @@ namespace CashFlowManager
             this.recentFilesMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.menuSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.clearHistoryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.数据刷新ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.导出ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.帮助ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.viewMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -419,7 +423,8 @@ namespace CashFlowManager
             this.accountsMenu,
             this.tabMenu,
             this.exitMenuItem,
-            this.toolsMenu});
+            this.toolsMenu,
+            this.帮助ToolStripMenuItem});
             this.mainMenu.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.HorizontalStackWithOverflow;
             this.mainMenu.Location = new System.Drawing.Point(0, 0);
             this.mainMenu.MdiWindowListItem = this.exitMenuItem;
@@ -434,6 +439,8 @@ namespace CashFlowManager
             this.logoutMenuItem,
             this.menuSeparator4,
             this.recentFilesMenu,
+            this.数据刷新ToolStripMenuItem,
+            this.导出ToolStripMenuItem,
             this.menuSeparator2,
             this.clearHistoryMenuItem});
             this.newMenuItem.Name = "systemToolStripMenuItem";
@@ -471,6 +478,20 @@ namespace CashFlowManager
             this.clearHistoryMenuItem.Size = new System.Drawing.Size(129, 22);
             this.clearHistoryMenuItem.Text = "退出";
             this.clearHistoryMenuItem.Click += new System.EventHandler(this.ClearHistoryMenuItemClick);
+            // 
+            // 数据刷新ToolStripMenuItem
+            // 
+            this.数据刷新ToolStripMenuItem.Name = "数据刷新ToolStripMenuItem";
+            this.数据刷新ToolStripMenuItem.Size = new System.Drawing.Size(129, 22);
+            this.数据刷新ToolStripMenuItem.Text = "数据刷新";
+            this.数据刷新ToolStripMenuItem.Click += new System.EventHandler(this.数据刷新ToolStripMenuItem_Click);
+            // 
+            // 导出ToolStripMenuItem
+            // 
+            this.导出ToolStripMenuItem.Name = "导出ToolStripMenuItem";
+            this.导出ToolStripMenuItem.Size = new System.Drawing.Size(129, 22);
+            this.导出ToolStripMenuItem.Text = "导出";
+            this.导出ToolStripMenuItem.Click += new System.EventHandler(this.导出ToolStripMenuItem_Click_1);
             // 
             // viewMenu
             // 
@@ -707,7 +728,6 @@ namespace CashFlowManager
             // loadDbToolStripMenuItem
             // 
             this.findMenuItem.Name = "loadDbToolStripMenuItem";
-            this.findMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
             this.findMenuItem.Size = new System.Drawing.Size(166, 22);
             this.findMenuItem.Text = "载入数据库";
             // 
@@ -741,6 +761,21 @@ namespace CashFlowManager
             this.windowMenu.Name = "invokeBackCashOutToolStripMenuItem";
             this.windowMenu.Size = new System.Drawing.Size(166, 22);
             this.windowMenu.Text = "撤回授权";
+            // 
+            // 帮助ToolStripMenuItem
+            // 
+            this.帮助ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem2});
+            this.帮助ToolStripMenuItem.Name = "帮助ToolStripMenuItem";
+            this.帮助ToolStripMenuItem.Size = new System.Drawing.Size(41, 20);
+            this.帮助ToolStripMenuItem.Text = "帮助";
+            // 
+            // toolStripMenuItem2
+            // 
+            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
+            this.toolStripMenuItem2.Size = new System.Drawing.Size(152, 22);
+            this.toolStripMenuItem2.Text = "关于";
+            this.toolStripMenuItem2.Click += new System.EventHandler(this.ToolStripMenuItem2_Click);
             // 
             // newButton
             // 

@@ -81,7 +81,7 @@ namespace CashFlowManager
             versionChecker.Init();
 
             ImePatchChecker imeChecker = new ImePatchChecker();
-            imeChecker.Check();
+            imeChecker.Init();
 
             // The exit prompt is armed only here, at the end of a full load. If loading stops
             // early, as on the invalid-data path, Close runs without asking the user.

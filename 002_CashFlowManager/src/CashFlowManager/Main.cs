@@ -109,6 +109,10 @@ namespace CashFlowManager
         private ToolStripMenuItem detachMenuItem;
         private ToolStripMenuItem loadMenuItem;
         private ToolStripMenuItem cancelMenuItem;
+        private ToolStripMenuItem 数据刷新ToolStripMenuItem;
+        private ToolStripMenuItem 导出ToolStripMenuItem;
+        private ToolStripMenuItem 帮助ToolStripMenuItem;
+        private ToolStripMenuItem toolStripMenuItem2;
         private DefaultLookAndFeel lookAndFeel;
 
         /// <summary>

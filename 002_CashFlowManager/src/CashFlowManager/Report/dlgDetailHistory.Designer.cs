@@ -131,7 +131,6 @@ namespace CashFlowManager.Report
 			// extraMenuItem
 			// 
 			this.extraMenuItem.Name = "extraMenuItem";
-			this.extraMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
 			this.extraMenuItem.Size = new System.Drawing.Size(154, 22);
 			this.extraMenuItem.Text = "帮助";
 			// 
