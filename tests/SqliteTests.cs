@@ -51,7 +51,7 @@ namespace Tests
             Assert.Equal(0, db.ExecuteNonQuery("delete from T"));
             Assert.Null(db.ExecuteScale("select 1"));
             Assert.Null(db.ExecuteForTable("select 1"));
-            Assert.True(db.OpenDb(Path.Combine(dir, "no", "b.db")));
+            Assert.False(db.OpenDb(Path.Combine(dir, "no", "b.db")));
             AssertBoxes(1);
             Assert.False(db.IsOpened);
         }

@@ -284,7 +284,7 @@ insert into CustomerInfo(Name, ClearPrice) values('甲', 80); insert into RecPay
             main.Dispose();
         }
 
-        // 更新检查经代理找替身，带客户信息；新版本才提示，缺项不提示；输入法补丁提示打开下载页
+        // 更新检查经代理找替身，带客户信息；按数字比版本，新版本才提示，缺项或链接指向别处不提示；输入法补丁提示打开下载页
         [Fact]
         public void VersionCheckAgainstTheStandInAndImePrompt()
         {
@@ -317,16 +317,18 @@ insert into CustomerInfo(Name, ClearPrice) values('甲', 80); insert into RecPay
                     Application.DoEvents();
                 return state;
             };
-            const string links = "\nCurrentMsg=修正\nClientLink=http://d.example/new.exe\nInfoLink=http://d.example/info";
+            const string links = "\nCurrentMsg=修正\nClientLink=http://download.example/new.exe\nInfoLink=http://updates.example/info";
             try
             {
                 Assert.Equal(4, check("2.79.2013.709" + links));
                 Assert.Equal(4, check("2.78.2014.101" + links));
+                Assert.Equal(4, check("2.79.2013.80" + links));
                 Assert.Equal(3, check("2.80.2014.101\nCurrentMsg=修正"));
+                Assert.Equal(3, check("2.80.2014.101" + links.Replace("download.example", "d.example")));
                 Assert.Empty(Application.OpenForms.OfType<dlgMsg>());
-                Assert.Equal(5, check("2.80.2014.101" + links));
+                Assert.Equal(5, check("2.100.2014.101" + links));
                 dlgMsg msg = Application.OpenForms.OfType<dlgMsg>().Single();
-                Assert.Contains("[2.80.2014.101].\n \n修正", msg.Controls.OfType<Label>().Single().Text);
+                Assert.Contains("[2.100.2014.101].\n \n修正", msg.Controls.OfType<Label>().Single().Text);
                 ((Button)Field(msg, "button查看")).PerformClick();
                 dlgMsgUpdate update = Application.OpenForms.OfType<dlgMsgUpdate>().Single();
                 Assert.Equal("更新说明", update.Controls.OfType<TextBox>().Single().Text);
@@ -334,7 +336,7 @@ insert into CustomerInfo(Name, ClearPrice) values('甲', 80); insert into RecPay
                 {
                     LinkLabel download = update.Controls.OfType<LinkLabel>().First();
                     Call(download, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(download.Links[0]));
-                    Assert.Contains("http://d.example/new.exe", closer.Texts.Single());
+                    Assert.Contains("http://download.example/new.exe", closer.Texts.Single());
                 }
                 update.Dispose();
                 dlgMsg.Show("title", "msg", new dlgMsgImeDownload());

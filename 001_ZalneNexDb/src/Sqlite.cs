@@ -77,9 +77,9 @@ namespace ZalneNex.Db
             }
             catch (Exception ex)
             {
-                // Open errors are only reported, and the method still returns true, so callers
-                // should check IsOpened to know whether the file opened.
+                // Open errors are reported and give false.
                 PublicFunc.ShowExceptionErr(ex, MethodBase.GetCurrentMethod(), strDBPath);
+                return false;
             }
             return true;
         }
@@ -100,6 +100,7 @@ namespace ZalneNex.Db
             catch (Exception ex)
             {
                 PublicFunc.ShowExceptionErr(ex, MethodBase.GetCurrentMethod(), strDBPath);
+                return false;
             }
             return true;
         }
@@ -126,27 +127,29 @@ namespace ZalneNex.Db
             {
                 try
                 {
-                    SQLiteCommand cmd = m_instanceConnection.CreateCommand();
-                    // A command made while a transaction is open must be enlisted in it, or it
-                    // runs outside the transaction.
-                    if (IsInTrans)
-                        cmd.Transaction = m_instanceTrans;
-                    cmd.CommandText = strSql;
-                    // If the first argument is a SQLiteParameter, all arguments are added as
-                    // ready-made parameters. Otherwise each value is wrapped in order and binds to
-                    // the next "?" in the SQL.
-                    if (pars.Length > 0 && pars[0] is SQLiteParameter)
-                        cmd.Parameters.AddRange(pars);
-                    else
+                    using (SQLiteCommand cmd = m_instanceConnection.CreateCommand())
                     {
-                        foreach (object item in pars)
+                        // A command made while a transaction is open must be enlisted in it, or it
+                        // runs outside the transaction.
+                        if (IsInTrans)
+                            cmd.Transaction = m_instanceTrans;
+                        cmd.CommandText = strSql;
+                        // If the first argument is a SQLiteParameter, all arguments are added as
+                        // ready-made parameters. Otherwise each value is wrapped in order and binds to
+                        // the next "?" in the SQL.
+                        if (pars.Length > 0 && pars[0] is SQLiteParameter)
+                            cmd.Parameters.AddRange(pars);
+                        else
                         {
-                            SQLiteParameter par = new SQLiteParameter();
-                            par.Value = item;
-                            cmd.Parameters.Add(par);
+                            foreach (object item in pars)
+                            {
+                                SQLiteParameter par = new SQLiteParameter();
+                                par.Value = item;
+                                cmd.Parameters.Add(par);
+                            }
                         }
+                        nRet = cmd.ExecuteNonQuery();
                     }
-                    nRet = cmd.ExecuteNonQuery();
                 }
                 catch (Exception ex)
                 {
@@ -164,22 +167,24 @@ namespace ZalneNex.Db
             {
                 try
                 {
-                    SQLiteCommand cmd = m_instanceConnection.CreateCommand();
-                    if (IsInTrans)
-                        cmd.Transaction = m_instanceTrans;
-                    cmd.CommandText = strSql;
-                    if (pars.Length > 0 && pars[0] is SQLiteParameter)
-                        cmd.Parameters.AddRange(pars);
-                    else
+                    using (SQLiteCommand cmd = m_instanceConnection.CreateCommand())
                     {
-                        foreach (object item in pars)
+                        if (IsInTrans)
+                            cmd.Transaction = m_instanceTrans;
+                        cmd.CommandText = strSql;
+                        if (pars.Length > 0 && pars[0] is SQLiteParameter)
+                            cmd.Parameters.AddRange(pars);
+                        else
                         {
-                            SQLiteParameter par = new SQLiteParameter();
-                            par.Value = item;
-                            cmd.Parameters.Add(par);
+                            foreach (object item in pars)
+                            {
+                                SQLiteParameter par = new SQLiteParameter();
+                                par.Value = item;
+                                cmd.Parameters.Add(par);
+                            }
                         }
+                        nRet = cmd.ExecuteNonQuery();
                     }
-                    nRet = cmd.ExecuteNonQuery();
                 }
                 catch (Exception ex)
                 {
@@ -200,10 +205,12 @@ namespace ZalneNex.Db
                 {
                     // This adapter command is not given the current transaction, and the SQL is
                     // run as text with no parameters.
-                    SQLiteDataAdapter adpter = new SQLiteDataAdapter(strSql, m_instanceConnection);
-                    DataTable dt = new DataTable();
-                    adpter.Fill(dt);
-                    return dt;
+                    using (SQLiteDataAdapter adpter = new SQLiteDataAdapter(strSql, m_instanceConnection))
+                    {
+                        DataTable dt = new DataTable();
+                        adpter.Fill(dt);
+                        return dt;
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -219,22 +226,24 @@ namespace ZalneNex.Db
             {
                 try
                 {
-                    SQLiteCommand cmd = m_instanceConnection.CreateCommand();
-                    if (IsInTrans)
-                        cmd.Transaction = m_instanceTrans;
-                    cmd.CommandText = strSql;
-                    if (pars.Length > 0 && pars[0] is SQLiteParameter)
-                        cmd.Parameters.AddRange(pars);
-                    else
+                    using (SQLiteCommand cmd = m_instanceConnection.CreateCommand())
                     {
-                        foreach (object item in pars)
+                        if (IsInTrans)
+                            cmd.Transaction = m_instanceTrans;
+                        cmd.CommandText = strSql;
+                        if (pars.Length > 0 && pars[0] is SQLiteParameter)
+                            cmd.Parameters.AddRange(pars);
+                        else
                         {
-                            SQLiteParameter par = new SQLiteParameter();
-                            par.Value = item;
-                            cmd.Parameters.Add(par);
+                            foreach (object item in pars)
+                            {
+                                SQLiteParameter par = new SQLiteParameter();
+                                par.Value = item;
+                                cmd.Parameters.Add(par);
+                            }
                         }
+                        return cmd.ExecuteScalar();
                     }
-                    return cmd.ExecuteScalar();
                 }
                 catch (Exception ex)
                 {
@@ -334,9 +343,9 @@ namespace ZalneNex.Db
                 string strSql = string.Format(@"select count(1) from {0} where {1}=? {2}",
                     strTable, strField, strWhereTxt);
                 // A null value is compared as an empty string.
+                // A failed query (null) counts as existing, so no duplicate slips through.
                 object obj = m_instance.ExecuteScale(strSql, strValue ?? "");
-                if (obj is long)
-                    return (long)obj > 0;
+                return !(obj is long) || (long)obj > 0;
             }
             return false;
         }
@@ -370,9 +379,9 @@ namespace ZalneNex.Db
                 // not count as a duplicate.
                 string strSql = string.Format(@"select count(1) from {0} where {1}=? and ID <>{2} {3}",
                     strTable, strField, nID, strWhereTxt);
+                // A failed query (null) counts as existing, so no duplicate slips through.
                 object obj = m_instance.ExecuteScale(strSql, strValue ?? "");
-                if (obj is long)
-                    return (long)obj > 0;
+                return !(obj is long) || (long)obj > 0;
             }
             return false;
         }
@@ -455,8 +464,8 @@ namespace ZalneNex.Db
         public static string GetNewFlowNo(string strPrefix, DateTime dtNo, long nNoLen, string strField,
            params string[] strTables)
         {
-            // Returns null when the database is closed, but an empty string when the day's numbers
-            // run out; callers must check for both.
+            // Returns null when the database is closed or the query fails, but an empty string when
+            // the day's numbers run out; callers must check for both.
             if (!m_instance.IsOpened)
                 return null;
             // The date is appended to the prefix, so numbering restarts at 1 for each day; e.g.
@@ -485,7 +494,11 @@ namespace ZalneNex.Db
             // issued again. Since all matches share one length, the text maximum is also the
             // numeric maximum.
             strSql = string.Format("\r\nselect Max({1}) from \r\n(\r\n\t{0}\r\n) as A\r\n", strSql, strField);
-            string strMax = m_instance.ExecuteScale(strSql, likePars.ToArray()) as string;
+            object objMax = m_instance.ExecuteScale(strSql, likePars.ToArray());
+            // A failed query gives null too, rather than numbering from 1 again.
+            if (objMax == null)
+                return null;
+            string strMax = objMax as string;
             int nMax = 0;
             if (strMax != null)
             {

@@ -90,13 +90,15 @@ FROM TRANS T LEFT JOIN 账户 A ON A.ID = T.ACCOUNTID LEFT JOIN 收支项目 I O
                 return null;
             try
             {
-                SQLiteCommand cmd = m_instanceConnection.CreateCommand();
-                cmd.CommandText = strSql;
-                foreach (object item in pars)
-                    cmd.Parameters.Add(new SQLiteParameter { Value = item });
-                DataTable dt = new DataTable();
-                new SQLiteDataAdapter(cmd).Fill(dt);
-                return dt;
+                using (SQLiteCommand cmd = m_instanceConnection.CreateCommand())
+                {
+                    cmd.CommandText = strSql;
+                    foreach (object item in pars)
+                        cmd.Parameters.Add(new SQLiteParameter { Value = item });
+                    DataTable dt = new DataTable();
+                    new SQLiteDataAdapter(cmd).Fill(dt);
+                    return dt;
+                }
             }
             catch (Exception ex)
             {

@@ -75,6 +75,7 @@ namespace ZalneNex.Msg
 					break;
 				}
 			};
+			xkey.Close();
 			return blRes;
 		}
 		

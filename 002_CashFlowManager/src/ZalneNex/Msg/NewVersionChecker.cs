@@ -128,23 +128,23 @@ namespace ZalneNex.Msg
                 HttpWebResponse iRP1 = iRQ1.EndGetResponse(e) as HttpWebResponse;
                 if (iRP1.StatusCode != HttpStatusCode.OK)
                 {
+                    iRP1.Close();
                     CallHandler(1);
                     return;
                 }
                 if (!iRP1.ContentType.Contains("text/plain"))
                 {
+                    iRP1.Close();
                     CallHandler(2);
                     return;
                 }
 
                 Stream iInStream = iRP1.GetResponseStream();
-                byte[] iData = new byte[iRP1.ContentLength];
-                int nLen = 0;
-                int nRead;
-                while (nLen < iData.Length && (nRead = iInStream.Read(iData, nLen, iData.Length - nLen)) > 0)
-                {
-                    nLen += nRead;
-                }
+                //不带长度（分块传输）的回应也读到结束
+                MemoryStream iMS = new MemoryStream();
+                iInStream.CopyTo(iMS);
+                byte[] iData = iMS.ToArray();
+                int nLen = iData.Length;
                 iInStream.Close();
                 iRP1.Close();
 
@@ -160,7 +160,7 @@ namespace ZalneNex.Msg
                         CallHandler(3);
                         return;
                     }
-                    if (sCurVersion.CompareTo(m_strNewVersion) < 0)
+                    if (new Version(sCurVersion) < new Version(m_strNewVersion))
                     {
                         HttpWebRequest iRQ2 = (HttpWebRequest)System.Net.HttpWebRequest.Create(cCloudIni);
                         iRQ2.BeginGetResponse(new AsyncCallback(OnGetResponse), iRQ2);
@@ -174,6 +174,7 @@ namespace ZalneNex.Msg
                 {
                     StreamReader iSR = new StreamReader(strFile, Encoding.Default);
                     m_strContent = (string)iSR.ReadToEnd();
+                    iSR.Close();
                     CallHandler(5);
                 }
             }
@@ -212,20 +213,29 @@ namespace ZalneNex.Msg
             }
             m_strMsgHead = strTmp;
 
+            //链接只认本来的下载、信息站点，改过的回应指不到别处
             strTmp = (string)iIni.IniReadValue("Ver", "ClientLink").Trim();
-            if ("" == strTmp)
+            if ("" == strTmp || !IsSameSite(strTmp, m_strDownloadLink))
             {
                 return false;
             }
             m_strDownloadLink = strTmp;
 
             strTmp = iIni.IniReadValue("Ver", "InfoLink").Trim();
-            if ("" == strTmp)
+            if ("" == strTmp || !IsSameSite(strTmp, m_strMoreInfoLink))
             {
                 return false;
             }
             m_strMoreInfoLink = strTmp;
             return true;
+        }
+
+        //两个链接的协议、主机和端口是否相同
+        static bool IsSameSite(string strLink, string strOwn)
+        {
+            Uri iUri;
+            return Uri.TryCreate(strLink, UriKind.Absolute, out iUri)
+                && iUri.GetLeftPart(UriPartial.Authority) == new Uri(strOwn).GetLeftPart(UriPartial.Authority);
         }
     }
 }
